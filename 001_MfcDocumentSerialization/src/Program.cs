@@ -7,7 +7,7 @@ namespace MfcDocumentSerialization
     {
         static void Main(string[] args)
         {
-            string fileName = @"D:\VS2005\DocumentSerializationTest.ser";
+            string fileName = args.Length > 0 ? args[0] : @"D:\VS2005\DocumentSerializationTest.ser";
 
             DumpBytes(fileName);
 

@@ -225,7 +225,7 @@ namespace FileSystemTester
             }
 
             Timer.Stop();
-            string Message = string.Format(".NET Serialization Save took {0} milliseconds.",
+            string Message = string.Format(".NET XML Serialization Save took {0} milliseconds.",
                 Timer.ElapsedMilliseconds);
             MessageBox.Show(Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }

@@ -30,9 +30,7 @@ namespace WelbeDex
 
         public static byte LoByte(UInt16 us)
         {
-            // Convert.ToByte checks the range, so a value above 255 throws OverflowException
-            // rather than being truncated.
-            return Convert.ToByte(us);
+            return Convert.ToByte(us & 0xFF);
         } // LoByte
 
 

@@ -9,8 +9,8 @@ namespace WelbeDex
     public static class StringParser
     {
         /// <summary>
-        /// The extra +1 together with the -1 inside RightFromIndex starts the result one character
-        /// past the token. For "a=b" and "=" the result is "b".
+        /// The -1 offsets the one inside RightFromIndex, so the result starts right after the
+        /// token. For "a=b" and "=" the result is "b".
         /// </summary>
         public static string RightFromString(string strSource,string strToken)
         {
@@ -19,8 +19,8 @@ namespace WelbeDex
             if(nTokenIndex < 0)
                 return "";
 
-            // An empty token matches at index 0, giving everything except the first character.
-            return RightFromIndex(strSource,nTokenIndex+nTokenLen+1);
+            // An empty token matches at index 0, giving the whole text.
+            return RightFromIndex(strSource,nTokenIndex+nTokenLen-1);
 
         } // RightFromString()
 

@@ -100,9 +100,8 @@ namespace WelbeDex.Database
                     m_nDatabaseType = DatabaseType.Access;
 
                     //used SQLOLEDB
-                    bool bRetVal = m_strConnectionString.IndexOf("sqloledb",0) < 0 ? false : true;
-                    // The match is ordinal and case-sensitive, so "SQLOLEDB" in upper case is not
-                    // recognised and falls through to the later checks.
+                    // The match ignores case, so "Provider=SQLOLEDB" is recognised too.
+                    bool bRetVal = m_strConnectionString.IndexOf("sqloledb",0,StringComparison.OrdinalIgnoreCase) < 0 ? false : true;
                     if(bRetVal)
                     {
                         m_nDatabaseType = DatabaseType.SqlServer;
