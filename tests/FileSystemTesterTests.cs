@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -70,10 +71,12 @@ namespace BackEnd.Tests
                 serializer.Serialize(stream, root);
             }
 
+            BinaryFormatter fmt = new BinaryFormatter();
+            fmt.Binder = new FileObjectBinder();
             FileObject fromBinary;
             using (Stream stream = File.OpenRead(strBinary))
             {
-                fromBinary = (FileObject)new BinaryFormatter().Deserialize(stream);
+                fromBinary = (FileObject)fmt.Deserialize(stream);
             }
             FileObject fromXml;
             using (StreamReader reader = new StreamReader(strXml))
@@ -86,6 +89,16 @@ namespace BackEnd.Tests
                 Assert.Equal(5, loaded.GetCount());
                 Assert.Equal("c.bin", loaded.Children[2].Children[0].FileName);
                 Assert.Equal(5, loaded.Children[2].Children[0].FileLength);
+            }
+
+            // A file that holds any other type is refused before an object of it is made.
+            using (Stream stream = new FileStream(strBinary, FileMode.Create, FileAccess.Write, FileShare.None))
+            {
+                new BinaryFormatter().Serialize(stream, new ArrayList { "a.txt", 3 });
+            }
+            using (Stream stream = File.OpenRead(strBinary))
+            {
+                Assert.Throws<SerializationException>(() => fmt.Deserialize(stream));
             }
         }
 

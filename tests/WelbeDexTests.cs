@@ -58,6 +58,7 @@ namespace BackEnd.Tests
             blob.Clear();
             Assert.True(blob.IsEmpty());
             Assert.Equal("", blob.ToUnicodeString());
+            Assert.Equal("", blob.GetHexString());
         }
 
         #endregion
@@ -171,7 +172,8 @@ namespace BackEnd.Tests
             Assert.StartsWith("Failed to read value. Unknown database connection", exp.Message);
             exp = Assert.ThrowsAny<Exception>(() => DatabaseHelper.GetDatabaseValue(con, "SELECT 1", "f", "x"));
             Assert.StartsWith("Failed to read value. Unknown database connection", exp.Message);
-            DatabaseConnection.AppendPicklistRecord(new DatabaseConnection("x", DataProviderType.OleDb), con, "t", "f", "v");
+            exp = Assert.ThrowsAny<Exception>(() => DatabaseConnection.AppendPicklistRecord(new DatabaseConnection("x", DataProviderType.OleDb), con, "t", "f", "v"));
+            Assert.StartsWith("Unknown database connection", exp.Message);
         }
 
         [Fact]
@@ -362,6 +364,9 @@ namespace BackEnd.Tests
             s = "aXa";
             Assert.Equal(2, StringSearch.ReplaceSubString(ref s, "a", "bb", true, false));
             Assert.Equal("bbXbb", s);
+            s = "aabb";
+            Assert.Equal(1, StringSearch.ReplaceSubString(ref s, "ab", "", true, false));
+            Assert.Equal("ab", s);
             s = "a-a";
             StringSearch.ReplaceSubStringAllOccurrences(ref s, "a", "aa");
             Assert.Equal("aa-aa", s);
@@ -389,6 +394,7 @@ namespace BackEnd.Tests
             Assert.Equal("v", StringParser.RightFromChar("k:v", ':'));
             Assert.Equal("ab", StringParser.CutToken("a,b", ","));
             Assert.Equal("x", StringParser.Mid("[x]", "[", "]"));
+            Assert.Equal("abc", StringParser.Mid("abc]", "<<", "]"));
             Assert.Equal("x", StringParser.Mid("(x)", '(', ')'));
             Assert.Equal(2, WelbeDex.StringSearch.FindNoCase("Hello", "LL"));
             Assert.Equal(-1, WelbeDex.StringSearch.FindNoCase("Hello", "z"));

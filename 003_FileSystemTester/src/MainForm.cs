@@ -12,7 +12,7 @@ namespace FileSystemTester
     {
         /// <summary>
         /// Root of the in-memory tree. Every save, load and count works on this object. Each build
-        /// or load replaces it or fills it in place.
+        /// or load replaces it.
         /// </summary>
         public FileObject rootFileObject;
 
@@ -133,6 +133,7 @@ namespace FileSystemTester
             try
             {
                 BinaryFormatter fmt = new BinaryFormatter();
+                fmt.Binder = new FileObjectBinder();
                 using (Stream stream = File.OpenRead(tbDotNetFileName.Text))
                 {
                     // The tree is only replaced if deserialization succeeds. On failure the
@@ -156,15 +157,14 @@ namespace FileSystemTester
             Stopwatch Timer = new Stopwatch();
             Timer.Start();
 
-            // The stream is opened and closed by hand, not with using. An exception leaves it open
-            // until it is finalized.
             try
             {
-                FileStream stream = File.Create(tbArchiveFileName.Text);
-                Archive ar = new Archive(stream, ArchiveOp.Store);
-                rootFileObject.Serialize(ar);
-                stream.Flush();
-                stream.Close();
+                using (FileStream stream = File.Create(tbArchiveFileName.Text))
+                {
+                    Archive ar = new Archive(stream, ArchiveOp.Store);
+                    rootFileObject.Serialize(ar);
+                    stream.Flush();
+                }
             }
             catch (Exception exp)
             {
@@ -184,14 +184,17 @@ namespace FileSystemTester
 
             try
             {
-                // Loads into the existing root object rather than a new one. Its Serialize clears
-                // the children before reading.
-                FileStream fs = File.Open(tbArchiveFileName.Text, FileMode.Open);
-                Archive ar = new Archive(fs, ArchiveOp.Load);
-                // Serialize is used for both directions. The archive opened with ArchiveOp.Load
-                // makes it read.
-                rootFileObject.Serialize(ar);
-                fs.Close();
+                // Loads into a new root object, which replaces the tree only once the whole file has
+                // been read. On failure the previous tree stays.
+                using (FileStream fs = File.Open(tbArchiveFileName.Text, FileMode.Open))
+                {
+                    Archive ar = new Archive(fs, ArchiveOp.Load);
+                    // Serialize is used for both directions. The archive opened with ArchiveOp.Load
+                    // makes it read.
+                    FileObject loadedFileObject = new FileObject();
+                    loadedFileObject.Serialize(ar);
+                    rootFileObject = loadedFileObject;
+                }
             }
             catch (Exception exp)
             {

@@ -70,8 +70,14 @@ namespace WelbeDex
         public void WriteToFile(string strFilePath)
         {
             FileStream Fs = new FileStream(strFilePath, FileMode.Create, FileAccess.Write);
-            Fs.Write(m_Bytes, 0, m_Bytes.Length);
-            Fs.Close();
+            try
+            {
+                Fs.Write(m_Bytes, 0, m_Bytes.Length);
+            }
+            finally
+            {
+                Fs.Close();
+            }
         }
 
         /// <summary>
@@ -210,7 +216,7 @@ namespace WelbeDex
             string strRet, str;
             byte byt;
 
-            if (m_Bytes.Length == 0)
+            if (GetSize() == 0)
                 return "";
 
             strRet = "";

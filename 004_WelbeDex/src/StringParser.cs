@@ -52,8 +52,9 @@ namespace WelbeDex
 
         public static string Mid(string strSource,string strStartToken,string strEndToken)
         {
-            // A missing start token gives -1 + length; Max only clamps this at zero.
-            int nStartIndex = Math.Max(0,strSource.IndexOf(strStartToken) + strStartToken.Length);
+            // A missing start token starts the slice at zero.
+            int nStartIndex = strSource.IndexOf(strStartToken);
+            nStartIndex = nStartIndex < 0 ? 0 : nStartIndex + strStartToken.Length;
             // A missing end token gives -1 here, which makes Substring throw.
             int nEndIndex   = Math.Min(strSource.IndexOf(strEndToken),strSource.Length);
             return strSource.Substring(nStartIndex,nEndIndex - nStartIndex);

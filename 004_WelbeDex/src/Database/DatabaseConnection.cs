@@ -344,7 +344,7 @@ namespace WelbeDex.Database
 
                 AdoNet.WriteRow(row, strFieldName, strValue);
                 // The target table is expected to have a plDate column; if it does not, the
-                // exception is swallowed and nothing is written.
+                // exception reaches the caller and nothing is written.
                 AdoNet.WriteRow(row, "plDate", DateTime.Now);
             
 
@@ -363,11 +363,11 @@ namespace WelbeDex.Database
             }
             catch
             {
+                // The caller learns that no row was appended.
+                throw;
             }
             finally
             {
-                // Errors are swallowed by the empty catch, so callers cannot tell whether the row
-                // was appended.
                 if(ds != null)
                 {
                     ds.Dispose();

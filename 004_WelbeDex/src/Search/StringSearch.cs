@@ -46,10 +46,11 @@ namespace WelbeDex.Search
 			sTemp = strSource.Remove(nPos, strTarget.Length);
 			strSource = sTemp.Insert(nPos, strSub);
 
-			// The next search starts one character past the match start, shifted by the length
-			// change. For example, target "ab" replaced by "xyz" at position 4 gives a next start
-			// of 4 + 1 + 1 = 6.
-			nStartIndex = nPos + 1 + (strSub.Length - strTarget.Length);
+			// The next search starts right after the inserted text, so it never matches in or
+			// before the substitute. For example, target "ab" replaced by "xyz" at position 4
+			// gives a next start of 4 + 3 = 7. An empty target matches everywhere, so it steps
+			// one character further.
+			nStartIndex = nPos + strSub.Length + (strTarget.Length == 0 ? 1 : 0);
 
 			// Index boundary check to prevent exception.
 			if (nStartIndex < 0)
