@@ -56,11 +56,11 @@ namespace FileSystemTester
         /// </summary>
         public virtual void Serialize(Archive ar)
         {
-            uint m_version = 0; // version of this object, for versioning purposes
+            uint version = 0; // version of this object, for versioning purposes
 
             if (ar.IsStoring())
             {
-                ar.Write(m_version);
+                ar.Write(version);
                 ar.Write(FileName);
                 ar.Write(IsDirectory);
                 ar.Write(FileLength);
@@ -76,10 +76,10 @@ namespace FileSystemTester
             }
             else
             {
-                ar.Read(out m_version);
+                ar.Read(out version);
 
                 // Only format version 0 is accepted. Any other value aborts the load.
-                if (m_version != 0)
+                if (version != 0)
                     throw new VersionException();
 
                 ar.Read(out FileName);

@@ -86,7 +86,7 @@ namespace WelbeDex
         /// <param name="strFilePath"></param>
         public void ReadFromFile(string strFilePath)
         {
-            FileStream Fs = new FileStream(strFilePath, FileMode.Open, FileAccess.Read); ;
+            FileStream Fs = new FileStream(strFilePath, FileMode.Open, FileAccess.Read);
             m_Bytes = new byte[Fs.Length];
             Fs.Read(m_Bytes, 0, m_Bytes.Length);
             Fs.Close();

@@ -21,10 +21,10 @@ namespace WelbeDex.Database
 				return new SqlCommandBuilder(sda);
 			}
 
-			if (adapter is System.Data.OracleClient.OracleDataAdapter)
+			if (adapter is OracleDataAdapter)
 			{
-				System.Data.OracleClient.OracleDataAdapter sda = (OracleDataAdapter)adapter;
-				return new System.Data.OracleClient.OracleCommandBuilder(sda);
+				OracleDataAdapter sda = (OracleDataAdapter)adapter;
+				return new OracleCommandBuilder(sda);
 			}
 
 			if (adapter is OleDbDataAdapter)

@@ -317,7 +317,6 @@ namespace WelbeDex.Database
             DbDataAdapter da = null;
             DataSet ds = null;
             DataRow row = null;
-            int nRows;
 
             try
             {
@@ -338,8 +337,6 @@ namespace WelbeDex.Database
 
                 da.FillSchema(ds, SchemaType.Mapped, strTableName);
                 // The table name given to FillSchema is the key used to look the table up here.
-                nRows = ds.Tables[strTableName].Rows.Count;
-                
                 row = ds.Tables[strTableName].NewRow();
 
                 AdoNet.WriteRow(row, strFieldName, strValue);

@@ -375,8 +375,7 @@ namespace WelbeDex.Mfc
 
 		protected void CutLeft(ref string s, int nCount)
 		{
-			string t = s;
-			s = StringFunctions.Right(t, t.Length-nCount);
+			s = StringFunctions.Right(s, s.Length-nCount);
 
 		}
 

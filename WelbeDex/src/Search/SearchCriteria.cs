@@ -150,7 +150,7 @@ namespace WelbeDex.Search
                     return false;
             }
 
-            // Handle strincg starts with search 
+            // Handle string starts with search 
             else if( m_bStartsWith )
             {
                 if( m_bMatchCase )
