@@ -358,11 +358,6 @@ namespace WelbeDex.Database
                 da.Update(ds, strTableName); 
                 
             }
-            catch
-            {
-                // The caller learns that no row was appended.
-                throw;
-            }
             finally
             {
                 if(ds != null)

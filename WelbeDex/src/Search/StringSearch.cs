@@ -52,10 +52,6 @@ namespace WelbeDex.Search
 			// one character further.
 			nStartIndex = nPos + strSub.Length + (strTarget.Length == 0 ? 1 : 0);
 
-			// Index boundary check to prevent exception.
-			if (nStartIndex < 0)
-				nStartIndex = 0;
-			
 			return true;
 		}
 
